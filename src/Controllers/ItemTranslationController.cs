@@ -1,12 +1,10 @@
 using Branerex.Extensions;
 using Sitecore.Data.Items;
 using Sitecore.Data.Fields;
-using Sitecore.SecurityModel;
 using System.Web;
 using System.Web.Mvc;
 using Sitecore.Globalization;
 using Sitecore.Data;
-using Sitecore.Diagnostics;
 using Sitecore.Resources.Media;
 using System.Dynamic;
 using System.Web.UI;
