@@ -53,13 +53,20 @@ namespace Sitecore.Data.Items
             Database = database;
             Language = language;
             Path = (string)element.Attribute("path");
-            Fields = element.Elements("field").ToDictionary(f => (string)f.Attribute("name"), f => Field.Create(this, f));
+            Fields = new FieldCollection();
+            foreach (var f in element.Elements("field"))
+                Fields.Add((string)f.Attribute("name"), Field.Create(this, f));
         }
 
         public Database Database { get; }
         public Language Language { get; }
         public string Path { get; }
-        public Dictionary<string, Field> Fields { get; }
+        public FieldCollection Fields { get; }
+    }
+
+    public class FieldCollection : Dictionary<string, Field>
+    {
+        public new Field this[string name] => ContainsKey(name) ? base[name] : null;
     }
 
     public class MediaItem

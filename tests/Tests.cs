@@ -32,8 +32,8 @@ namespace Branerex.Tests
         [Fact]
         public void ReadsTheLanguageAskedForWhereLinksMayMissTheirParts()
         {
-            Assert.Equal("{'Title':'Willkommen','Link':{'url':'','text':''},'Anchor':{'url':'','text':''}}",
-                Translate("/sitecore/content/Home", "de", "Title", "Link", "Anchor"));
+            Assert.Equal("{'Title':'Willkommen','Link':{'url':'','text':''},'Anchor':{'url':'','text':''},'Show':null}",
+                Translate("/sitecore/content/Home", "de", "Title", "Link", "Anchor", "Show"));
             Assert.Equal("{'error':'Item not found'}", Translate("/sitecore/content/Home/About", "de", "Title"));
         }
 

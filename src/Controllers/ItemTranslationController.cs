@@ -63,7 +63,7 @@ namespace Branerex.Controllers
 
                 else
                 {
-                    fieldValue = field.Value;
+                    fieldValue = field?.Value;
                 }
 
                 result.AddProperty(fieldId, fieldValue);
